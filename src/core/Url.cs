@@ -1,0 +1,83 @@
+using System.Web;
+namespace core
+{
+    public class Url
+    {
+        private static bool isRegUser = true;//true为伪静态网址
+        //获取房屋指定详细页URL
+        public static string GetHouseDetailUrl(int ID)
+        {
+            if (isRegUser)
+                return "house" + ID + ".aspx";
+            else
+                return "Detail.aspx?ID=" + ID;
+        }
+        //获取需租需购指定详细页URL
+        public static string GetNeedDetailUrl(int ID)
+        {
+            if (isRegUser)
+                return "need" + ID + ".aspx";
+            else
+                return "Detailneed.aspx?ID=" + ID;
+        }
+        //获取合租指定详细页URL
+        public static string GetHezuDetailUrl(int ID)
+        {
+            if (isRegUser)
+                return "hezu" + ID + ".aspx";
+            else
+                return "Hezu.aspx?ID=" + ID;
+        }
+        //获取我的家园URL
+        public static string GetMylayUrl(int myID)
+        {
+            return "mylay/index" + myID + ".htm";
+        }
+        
+        public Url()
+        {
+
+        }
+
+        public static bool IsInt(string Value)
+        {
+            try
+            {
+                int.Parse(Value);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        public static string GetHezucolo(string sex)
+        {
+            switch(sex)
+            {
+                case "1":
+                    return "#FFD9E0";
+                case "2":
+                    return "#C9EFFE";
+                case "3":
+                    return "#D9FFDE";
+                default:
+                    return "#D9FFDE";
+            }
+        }
+        public static string GetHezuType(string type)
+        {
+              switch(type)
+            {
+                case "0":
+                    return "我有房啦";
+                case "1":
+                    return "还没房呢";
+                default:
+                    return "我还没房";
+            }
+
+        }
+         
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Web;
+using System.Web.UI;
+
+namespace core
+{
+	public class myPageBase : System.Web.UI.Page
+	{
+
+        public myPageBase()
+		{
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			string uId = check.GetUserCookie("UserId");
+            if (uId != "")
+            {
+                base.OnLoad(e);
+            }
+            else
+            {
+                string AppPath = Request.ApplicationPath;
+
+                if (AppPath == "/")
+                    AppPath = "";
+                string loginUrl = AppPath + "/sysop/xlogin.aspx";
+
+                if (Request.Url != null)
+                {
+                    string CurrentPath = Request.Url.ToString();
+                    try
+                    {
+                        int indexStar = CurrentPath.IndexOf("/", 7);
+                        string returnPath = "?ReturnUrl=" + CurrentPath.Substring(indexStar);
+                        Response.Redirect(loginUrl + returnPath, false);
+                    }
+                    catch
+                    {
+                        Response.Redirect(loginUrl, false);
+                    }
+                }
+                else
+                    Response.Redirect(loginUrl, false);
+            }
+		}
+	}
+}

@@ -1,0 +1,99 @@
+namespace telbevex{
+	using System;
+	using System.Data;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using System.Configuration;
+
+	/// <summary>
+	/// Paged list of homes to rent or for sale. "type" picks the kind and "Page" picks the page,
+	/// counting from 1.
+	/// </summary>
+	public class list : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Label lblPageInfo;
+		protected System.Web.UI.WebControls.HyperLink lnkFirst;
+		protected System.Web.UI.WebControls.HyperLink lnkPrev;
+		protected System.Web.UI.WebControls.HyperLink lnkNext;
+		protected System.Web.UI.WebControls.HyperLink lnkLast;
+		protected System.Web.UI.WebControls.Repeater Repeater1;	
+		protected byte bType;
+		protected System.Web.UI.WebControls.Label infor;
+		protected string WebName;
+
+		private void Page_Load(object sender, System.EventArgs e){
+			WebName=ConfigurationSettings.AppSettings["Webdiy_WebName"];
+			if(Request.QueryString["type"]==null || Request.QueryString["type"]=="")
+				infor.Text="错误，请尝试从正确的链接进入系统!";
+			else{
+				// A value that is not a number from 0 to 255 makes byte.Parse throw.
+				bType = byte.Parse(Request.QueryString["type"]);
+				// Only 1 is labelled as rent. Any other number is labelled as for sale.
+				if(bType==1)
+					infor.Text="出租信息";
+				else
+					infor.Text="出售信息";
+			}
+			byte pageSize=core.config.GetPerPageSize();//每页信息数
+			int pageNumber;//页码
+			DataTable dtb=core.sell.GetHouseList(bType);
+			PagedDataSource pds=new PagedDataSource();
+			pds.DataSource=dtb.DefaultView;
+			pds.AllowPaging=true;
+			pds.PageSize=(int)pageSize;
+			if(Request.QueryString["Page"]!=null)
+				pageNumber=Convert.ToInt32(Request.QueryString["Page"]);
+			else
+				pageNumber=1;
+			// Page numbers in the query count from 1, but PagedDataSource indexes from 0.
+			pds.CurrentPageIndex=pageNumber-1;
+			// For example, 23 rows at 10 per page give PageCount 3.
+			lblPageInfo.Text="页码"+pageNumber.ToString()+"/"+pds.PageCount;
+			if(pds.IsFirstPage){
+				lnkFirst.Enabled=false;
+				lnkPrev.Enabled=false;
+			}
+			else{
+				lnkFirst.Enabled=true;
+				lnkPrev.Enabled=true;
+				// Every navigation link carries type, so the next request lists the same kind of
+				// home.
+				lnkFirst.NavigateUrl=Request.CurrentExecutionFilePath+"?Page=1&type="+bType.ToString();
+				lnkPrev.NavigateUrl=Request.CurrentExecutionFilePath+"?Page="+Convert.ToString(pageNumber-1)+"&type="+bType.ToString();
+			}
+			if(pds.IsLastPage){
+				lnkNext.Enabled=false;
+				lnkLast.Enabled=false;
+			}
+			else{
+				lnkNext.Enabled=true;
+				lnkLast.Enabled=true;
+				lnkNext.NavigateUrl=Request.CurrentExecutionFilePath+"?Page="+Convert.ToString(pageNumber+1)+"&type="+bType.ToString();
+				lnkLast.NavigateUrl=Request.CurrentExecutionFilePath+"?Page="+Convert.ToString(pds.PageCount)+"&type="+bType.ToString();
+			}
+			Repeater1.DataSource=pds;
+			Repeater1.DataBind();		
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(System.EventArgs e){
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);		
+		}
+		#endregion
+
+	}
+}

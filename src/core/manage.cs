@@ -29,7 +29,7 @@ namespace core
 
         private static DataTable QueryByNameAndPass(string sql, string name, string pass)
         {
-            string connStr = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + HttpContext.Current.Server.MapPath("~\\dblf\\dblfkmzf2007.asp;");
+            string connStr = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + HttpContext.Current.Server.MapPath("~/dblf/dblfkmzf2007.asp;");
             using (OleDbConnection conn = new OleDbConnection(connStr))
             using (OleDbCommand comm = new OleDbCommand(sql, conn))
             {

@@ -20,7 +20,7 @@ namespace core
 		{
 			if( conn.State == ConnectionState.Closed ) 
 			{
-                conn.ConnectionString = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + HttpContext.Current.Server.MapPath("~\\dblf\\dblfkmzf2007.asp;");
+                conn.ConnectionString = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + HttpContext.Current.Server.MapPath("~/dblf/dblfkmzf2007.asp;");
 				comm.Connection = conn;
 				try
 				{

@@ -19,7 +19,7 @@ namespace core
             string temp;
             try
             {
-                using (StreamReader reader = new StreamReader(HttpContext.Current.Server.MapPath("~\\mylay\\temp.tmp")))
+                using (StreamReader reader = new StreamReader(HttpContext.Current.Server.MapPath("~/mylay/temp.tmp")))
                 {
                     while ((temp = reader.ReadLine()) != null)
                     {
@@ -66,7 +66,7 @@ namespace core
                 strb.Replace("$htmlformat[" + i + "]", html[i]);
             try
             {
-                using (StreamWriter fa = new StreamWriter(HttpContext.Current.Server.MapPath("~\\mylay\\index" + ID+".htm"), false, System.Text.Encoding.GetEncoding("GB2312")))
+                using (StreamWriter fa = new StreamWriter(HttpContext.Current.Server.MapPath("~/mylay/index" + ID+".htm"), false, System.Text.Encoding.GetEncoding("GB2312")))
                 {
                     fa.WriteLine(strb);
                     fa.Flush();

@@ -36,7 +36,7 @@ namespace telbevex.sysop
                     Response.Redirect("/xlogin.aspx",false);
                     return;
                 }
-                DataTable dt = Hezu.GetHezuListByUserID(int.Parse(_userid));
+                DataTable dt = core.Hezu.GetHezuListByUserID(int.Parse(_userid));
 
                 var objPds = new PagedDataSource();
                 objPds.DataSource = dt.DefaultView;

@@ -56,7 +56,7 @@ namespace telbevex.sysop
         private void LinkButton1_Click(object sender, EventArgs e)
         {
             int _uid = Convert.ToInt32(check.GetUserCookie("UserId"));
-            mylay.mylay_creat(_uid);
+            core.mylay.mylay_creat(_uid);
             Response.Redirect("~/mylay/index" + _uid + ".htm");
         }
 

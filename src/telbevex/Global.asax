@@ -1,0 +1,1 @@
+<%@ Application Inherits="telbevex.Global" Language="C#" %>

@@ -83,7 +83,7 @@ namespace core
             else if (type == 1)
                 return price + "元";
             else
-                return price + "元";
+                return price + "万元";
         }
         //通过ht_id获取户型名称
         public static string GetHouseTypeByID(int Ht_ID)

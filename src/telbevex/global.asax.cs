@@ -2,12 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Web;
 using System.Web.SessionState;
+using System.Text.RegularExpressions;
 
 namespace telbevex
 {
 	/// <summary>
-	/// ASP.NET binds these handlers by their names; every one is empty, so application, session and
-	/// error events get only the default handling.
+	/// ASP.NET binds these handlers by their names. Application_BeginRequest serves the
+	/// pseudo-static listing links; the others are empty, so application, session and error events
+	/// get only the default handling.
 	/// </summary>
 	public class Global : System.Web.HttpApplication
 	{
@@ -31,7 +33,13 @@ namespace telbevex
 
 		protected void Application_BeginRequest(Object sender, EventArgs e)
 		{
-
+			// core.Url links listings as house{ID}.aspx, need{ID}.aspx and hezu{ID}.aspx (伪静态网址)
+			Match m = Regex.Match(Request.AppRelativeCurrentExecutionFilePath, @"^~/(house|need|hezu)(\d+)\.aspx$");
+			if (m.Success)
+			{
+				string page = m.Groups[1].Value == "house" ? "Detail.aspx" : m.Groups[1].Value == "need" ? "detailNeed.aspx" : "hezu.aspx";
+				Context.RewritePath("~/" + page + "?ID=" + m.Groups[2].Value);
+			}
 		}
 
 		protected void Application_EndRequest(Object sender, EventArgs e)

@@ -170,7 +170,7 @@ namespace telbevex
 									if (dr["JCSS"].ToString()!=null && dr["JCSS"].ToString()!="") 
 										lblJCSS.Text=Server.HtmlEncode(dr["JCSS"].ToString());
 									else 
-										lblJCSS.Text="111&nbsp;";
+										lblJCSS.Text="&nbsp;";
 
 									//选取屋内附属设施
 									if (dr["PTSS"].ToString()!=null && dr["PTSS"].ToString()!="") 

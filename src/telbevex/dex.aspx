@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="telbevex.dex" AutoEventWireup="false" %>
+<%@ Register TagPrefix="uc" TagName="Login" Src="uc/logins.ascx" %>
 <!DOCTYPE html>
 <html>
 <head>
@@ -7,6 +8,7 @@
 </head>
 <body>
 <h1><%= WebName %></h1>
+<uc:Login id="Login1" runat="server" />
 <p><a href="list.aspx?type=1">出租信息</a> | <a href="list.aspx?type=2">出售信息</a> | <a href="needlist.aspx?type=1">求租信息</a> | <a href="needlist.aspx?type=2">求购信息</a> | <a href="Hezulist.aspx">合租信息</a> | <a href="Register.aspx">注册</a></p>
 
 <h2>出租信息</h2>

@@ -141,7 +141,9 @@ public sealed class Browser
     public Browser(string baseUrl)
     {
         this.baseUrl = baseUrl;
-        http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false });
+        // the site keeps Chinese text in its cookies, as a browser takes it: in UTF-8
+        http = new HttpClient(new SocketsHttpHandler { CookieContainer = Cookies, AllowAutoRedirect = false,
+            RequestHeaderEncodingSelector = (name, request) => Encoding.UTF8, ResponseHeaderEncodingSelector = (name, request) => Encoding.UTF8 });
     }
 
     public Page Get(string path)

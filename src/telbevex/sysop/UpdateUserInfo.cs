@@ -48,7 +48,7 @@ namespace telbevex.sysop
             int num = userinfo.Update(userinfo);
             if (num > 0)
             {
-                base.Response.Redirect("Index.aspx", false);
+                base.Response.Redirect("index.aspx", false);
             }
             else
             {

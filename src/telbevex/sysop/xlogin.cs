@@ -56,7 +56,7 @@ namespace telbevex.sysop
                 }
                 else
                 {
-                    base.Response.Redirect("my/Index.aspx");
+                    base.Response.Redirect("index.aspx");
                 }
             }
         }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="telbevex.mylay.mylaycreat" AutoEventWireup="false" %>

@@ -27,6 +27,7 @@ public sealed class Site : IDisposable
         Run("dotnet", "build src/telbevex/telbevex.csproj -nologo -v q", Root);
         Dir = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(Root, "src", "telbevex"), Dir);
+        Copy(Path.Combine(Root, "tests", "site"), Dir);
         Db = Path.Combine(Dir, "dblf", "dblfkmzf2007.asp");
         Run("sqlite3", "\"" + Db + "\" \".read '" + Path.Combine(Dir, "dblf", "schema.sql") + "'\"", Dir);
 

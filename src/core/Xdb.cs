@@ -8,8 +8,11 @@ namespace core
     /// </summary>
     public class xdb
     {
-        protected static OleDbConnection conn = new OleDbConnection();
-        protected static OleDbCommand comm   = new OleDbCommand();
+        //每个线程各用自己的连接和命令,并发的请求互不干扰
+        [ThreadStatic] private static OleDbConnection threadConn;
+        [ThreadStatic] private static OleDbCommand threadComm;
+        protected static OleDbConnection conn { get { return threadConn ?? (threadConn = new OleDbConnection()); } }
+        protected static OleDbCommand comm { get { return threadComm ?? (threadComm = new OleDbCommand()); } }
 
         //打开连接
         private static void openConnection()

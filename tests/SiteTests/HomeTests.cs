@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using Xunit;
 
 [Collection("site")]
@@ -23,5 +26,17 @@ public class HomeTests
         Assert.Contains("<a href='house" + sale + ".aspx'>和平街8号</a>", body);
         Assert.Contains("3000元", body);
         Assert.Contains("80万元", body);
+    }
+
+    [Fact]
+    public void HomePageAnswersVisitorsWhoComeAtTheSameTime()
+    {
+        site.Reset();
+        site.Insert("INSERT INTO RentSell(Type,User_ID,Area_ID,Ht_ID,IsAgency,Addr,Square,Price,Expire) VALUES (1,1,1,2,0,'同时路3号',60,3000,30)");
+
+        Page[] pages = Task.WhenAll(Enumerable.Range(0, 40).Select(i => Task.Run(() => site.Browser().Get("dex.aspx")))).Result;
+
+        Assert.All(pages, page => Assert.Equal(HttpStatusCode.OK, page.Status));
+        Assert.All(pages, page => Assert.Contains("同时路3号", page.Body));
     }
 }

@@ -23,6 +23,7 @@ namespace core
             HttpContext.Current.Response.Cookies["User"]["Tel2"] = entity.Tel2;
             HttpContext.Current.Response.Cookies["User"]["Email"] = entity.Email;
             HttpContext.Current.Response.Cookies["User"]["LoginNum"] = entity.LoginNum.ToString();
+            HttpContext.Current.Response.Cookies["User"]["Sign"] = check.Sign(entity.UserId.ToString());
 
         }
         //删除用户登录信息,用于用户退出时

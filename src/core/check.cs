@@ -1,5 +1,7 @@
 using System;
+using System.Text;
 using System.Web;
+using System.Web.Security;
 namespace core
 {
 	public class check
@@ -16,12 +18,20 @@ namespace core
 				return false;
 			return true;
 		}
-		//获取当前用户Cookie
+		//获取当前用户Cookie;UserId的签名对不上(Cookie被客户端改过)时当作未登录
         public static string GetUserCookie(string cookieName)
         {
             if (HttpContext.Current.Request.Cookies["User"] == null)
                 return "";
-            return HttpContext.Current.Request.Cookies["User"][cookieName];
+            if (HttpContext.Current.Request.Cookies["User"]["Sign"] != Sign(HttpContext.Current.Request.Cookies["User"]["UserId"]))
+                return "";
+            return HttpContext.Current.Request.Cookies["User"][cookieName] ?? "";
+        }
+
+        //用站点的machineKey给Cookie中的值签名,客户端改了值签名就对不上
+        public static string Sign(params string[] values)
+        {
+            return MachineKey.Encode(Encoding.UTF8.GetBytes(string.Join("\n", values)), MachineKeyProtection.Validation);
         }
 
 		//检查字符串长度并替换特殊字符

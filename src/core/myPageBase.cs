@@ -42,6 +42,8 @@ namespace core
                 }
                 else
                     Response.Redirect(loginUrl, false);
+                //跳转后结束本次请求,页面的事件和输出都不再执行
+                Response.End();
             }
 		}
 	}

@@ -38,6 +38,9 @@ public class AdminAndCoreTests
         Page index = browser.Get("root/Index.aspx");
         Assert.Equal(HttpStatusCode.OK, index.Status);
         Assert.Contains("欢迎您，老板（级别：2）", index.Body);
+
+        browser.ChangeCookie("JalrirexZjAdmin", "Level=2", "Level=1");
+        Assert.Contains("欢迎您，（级别：）", browser.Get("root/Index.aspx").Body);
     }
 
     [Fact]

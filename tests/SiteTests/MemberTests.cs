@@ -110,10 +110,34 @@ public class MemberTests
         AddMember("zhao");
         var browser = site.Browser();
 
-        Assert.Equal("/sysop/xlogin.aspx?ReturnUrl=/sysop/myhouse.aspx", browser.Get("sysop/myhouse.aspx").Location);
+        Page sent = browser.Get("sysop/myhouse.aspx");
+        Assert.Equal("/sysop/xlogin.aspx?ReturnUrl=/sysop/myhouse.aspx", sent.Location);
+        Assert.DoesNotContain("lblPageInfo", sent.Body);
         Assert.Contains("登录失败，请重试！", LogIn(browser, "zhao", "bad").Body);
         Assert.Equal("/sysop/myhouse.aspx", LogIn(browser, "zhao", "pw", "?ReturnUrl=/sysop/myhouse.aspx").Location);
         Assert.Equal("/sysop/index.aspx", LogIn(site.Browser(), "zhao").Location);
+    }
+
+    [Fact]
+    public void MemberAreaTakesNoUserIdThatTheVisitorWroteOrChanged()
+    {
+        AddMember("he");
+        int other = AddMember("lv");
+        var handMade = site.Browser();
+        handMade.Cookies.Add(new System.Uri(site.BaseUrl), new Cookie("User", "UserId=" + other + "&UserName=lv"));
+        Assert.Equal("/sysop/xlogin.aspx?ReturnUrl=/sysop/index.aspx", handMade.Get("sysop/index.aspx").Location);
+
+        var browser = Member("he");
+        Page profile = browser.Get("sysop/UpdateUserInfo.aspx");
+        Page share = browser.Get("sysop/addHezu.aspx");
+        browser.ChangeCookie("User", @"UserId=\d+", "UserId=" + other);
+        browser.Post("sysop/UpdateUserInfo.aspx", profile, "txtQuestion", "问", "txtAnswer", "答", "txtName", "冒名", "radSex", "2",
+            "txtTel1", "1", "txtTel2", "", "txtEmail", "x@example.com", "btnSubmit", "修改");
+        browser.Post("sysop/addHezu.aspx", share, "RadioButtonList1", "0", "dropArea", "1", "dropHouseType", "0", "dropIsAgency", "0",
+            "Addr", "冒名合租", "Price", "500", "dropExpire", "30", "btnSubmit", "发布");
+
+        Assert.Equal("lv昵称", site.Sql("SELECT Name FROM Users WHERE User_ID=" + other));
+        Assert.Equal("0", site.Sql("SELECT COUNT(*) FROM Hezu"));
     }
 
     [Fact]

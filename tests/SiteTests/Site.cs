@@ -169,6 +169,13 @@ public sealed class Browser
         return cookie == null ? null : WebUtility.UrlDecode(cookie.Value);
     }
 
+    // Changes a cookie as the visitor can: every match of the pattern in its value is replaced.
+    public void ChangeCookie(string name, string pattern, string replacement)
+    {
+        Cookie cookie = Cookies.GetCookies(new Uri(baseUrl))[name];
+        Cookies.Add(new Uri(baseUrl), new Cookie(name, Regex.Replace(cookie.Value, pattern, replacement)));
+    }
+
     private static string Attr(string tag, string name)
     {
         Match m = Regex.Match(tag, name + "=\"([^\"]*)\"");

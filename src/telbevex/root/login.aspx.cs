@@ -63,6 +63,7 @@ namespace telbevex.root
                 Response.Cookies["JalrirexZjAdmin"]["AdminName"] = drAdmin["Admin_Name"].ToString();
                 Response.Cookies["JalrirexZjAdmin"]["Level"] = drAdmin["Admin_Level"].ToString();
                 Response.Cookies["JalrirexZjAdmin"]["RightValue"] = drAdmin["Admin_RightValue"].ToString();
+                Response.Cookies["JalrirexZjAdmin"]["Sign"] = core.check.Sign(username, drAdmin["Admin_Name"].ToString(), drAdmin["Admin_Level"].ToString(), drAdmin["Admin_RightValue"].ToString());
                 Response.Cookies["JalrirexZjAdmin"].Expires = DateTime.MinValue;
                 returnURL = Request.QueryString["ReturnURL"];
                 if (returnURL == null || returnURL == "")

@@ -37,33 +37,13 @@ namespace core
         public static int Add(HouseInfo entity)
         {
             string sqlstr = "INSERT INTO Hezu" +
-                "(Type ,User_ID ,Area_ID ,Ht_ID ,IsAgency ,Addr ,Square ,Price ,Direction ,floor1 ,floor2 ,FYHX ,ZXQK ,JCSS ,PTSS ,JTQK ,Other ,LinkMan ,Tel1 ,Tel2 ,Email ,Expire ,IpAddr) VALUES ('" +
-                entity.Type + "','" +
-                entity.UserID + "','" +
-                entity.AreaID + "' ,'" +
-                entity.HtID + "' ,'" +
-                entity.IsAgency + "' ,'" +
-                entity.Addr + "' ,'" +
-                entity.Square + "' ,'" +
-                entity.Price + "' ,'" +
-                entity.Direction + "' ,'" +
-                entity.Floor1 + "' ,'" +
-                entity.Floor2 + "' ,'" +
-                entity.FYHX + "','" +
-                entity.ZXQK + "','" +
-                entity.JCSS + "','" +
-                entity.PTSS + "','" +
-                entity.JTQK + "' ,'" +
-                entity.Other + "','" +
-                entity.LinkMan + "','" +
-                entity.Tel1 + "','" +
-                entity.Tel2 + "','" +
-                entity.Email + "' ,'" +
-                entity.Expire + "','" +
-                entity.IpAddr + "')";
+                "(Type ,User_ID ,Area_ID ,Ht_ID ,IsAgency ,Addr ,Square ,Price ,Direction ,floor1 ,floor2 ,FYHX ,ZXQK ,JCSS ,PTSS ,JTQK ,Other ,LinkMan ,Tel1 ,Tel2 ,Email ,Expire ,IpAddr) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
             try
             {
-                return myDb.ExecuteNonQuery(sqlstr);
+                return myDb.ExecuteNonQuery(sqlstr,
+                    entity.Type, entity.UserID, entity.AreaID, entity.HtID, entity.IsAgency, entity.Addr, entity.Square, entity.Price,
+                    entity.Direction, entity.Floor1, entity.Floor2, entity.FYHX, entity.ZXQK, entity.JCSS, entity.PTSS, entity.JTQK,
+                    entity.Other, entity.LinkMan, entity.Tel1, entity.Tel2, entity.Email, entity.Expire, entity.IpAddr);
             }
             catch (Exception)
             {
@@ -76,32 +56,14 @@ namespace core
         /// </summary>
         public static int Update(HouseInfo entity)
         {
-            string sqlstr = "UPDATE Hezu SET Type=" + entity.Type +
-                " ,Area_ID=" + entity.AreaID +
-                " ,Ht_ID=" + entity.HtID +
-                " ,IsAgency=" + entity.IsAgency +
-                " ,Addr='" + entity.Addr +
-                "' ,Square=" + entity.Square +
-                " ,Price=" + entity.Price +
-                " ,Direction='" + entity.Direction +
-                "' ,floor1=" + entity.Floor1 +
-                ",floor2=" + entity.Floor2 +
-                " ,FYHX='" + entity.FYHX +
-                "' ,ZXQK='" + entity.ZXQK +
-                "' ,JCSS='" + entity.JCSS +
-                "' ,PTSS='" + entity.PTSS +
-                "' ,JTQK='" + entity.JTQK +
-                "',Other='" + entity.Other +
-                "' ,LinkMan='" + entity.LinkMan +
-                "' ,Tel1='" + entity.Tel1 +
-                "' ,Tel2='" + entity.Tel2 +
-                "' ,Email='" + entity.Email +
-                "' ,Expire=" + entity.Expire +
-                "  WHERE ID = " + entity.ID +
-                " AND User_ID=" + entity.UserID;
+            string sqlstr = "UPDATE Hezu SET Type=? ,Area_ID=? ,Ht_ID=? ,IsAgency=? ,Addr=? ,Square=? ,Price=? ,Direction=? ,floor1=? ,floor2=?" +
+                " ,FYHX=? ,ZXQK=? ,JCSS=? ,PTSS=? ,JTQK=? ,Other=? ,LinkMan=? ,Tel1=? ,Tel2=? ,Email=? ,Expire=?  WHERE ID = ? AND User_ID=?";
             try
             {
-                return myDb.ExecuteNonQuery(sqlstr);
+                return myDb.ExecuteNonQuery(sqlstr,
+                    entity.Type, entity.AreaID, entity.HtID, entity.IsAgency, entity.Addr, entity.Square, entity.Price, entity.Direction,
+                    entity.Floor1, entity.Floor2, entity.FYHX, entity.ZXQK, entity.JCSS, entity.PTSS, entity.JTQK, entity.Other,
+                    entity.LinkMan, entity.Tel1, entity.Tel2, entity.Email, entity.Expire, entity.ID, entity.UserID);
             }
             catch (Exception)
             {

@@ -34,7 +34,7 @@ namespace core
             return MachineKey.Encode(Encoding.UTF8.GetBytes(string.Join("\n", values)), MachineKeyProtection.Validation);
         }
 
-		//检查字符串长度并替换特殊字符
+		//检查字符串长度,超长的截断(单引号由存库的带参数SQL处理,这里不再替换)
 		public static string CheckInputSubStr(string theString, int length)
 		{
 			if (theString.Length == 0)
@@ -43,10 +43,10 @@ namespace core
 			}
 			else if (theString.Length >=length )
 			{
-				return theString.Substring(0,length).Replace("'","''");
+				return theString.Substring(0,length);
 			}
 			
-			return theString.Replace("'","''");			
+			return theString;			
 		}
 		//过滤特殊字符
 		public static string CheckStrInput(string theString)
@@ -55,7 +55,8 @@ namespace core
 			{
 				return ""; 
 			}
-			return theString.Replace("'","''").Replace("<script>","《script》").Replace("<SCRIPT","《script").Replace("<script","《script")
+			//单引号由存库的SQL转义,这里再转义就存成了两个
+			return theString.Replace("<script>","《script》").Replace("<SCRIPT","《script").Replace("<script","《script")
 														.Replace("</script>","《/script》").Replace("</SCRIPT>","《/script》") ; 
 		}
 	}

@@ -90,6 +90,31 @@ namespace core
             }
         }
 
+        /// <summary>	
+        ///执行带参数的SQL语句,values按位置依次代入语句中的?,不使用事务
+        /// </summary>
+        public static int ExecuteNonQuery(string cmdText, params object[] values)
+        {
+            try
+            {
+                openConnection();
+                using (OleDbCommand command = new OleDbCommand(cmdText, conn))
+                {
+                    foreach (object value in values)
+                        command.Parameters.AddWithValue("?", value ?? DBNull.Value);
+                    return command.ExecuteNonQuery();
+                }
+            }
+            catch(Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                closeConnection();
+            }
+        }
+
 		/// <summary>
 		/// 返回第一行的第一列,忽略其它行和列
 		/// </summary>

@@ -15,27 +15,12 @@ namespace core
         public static int Add(HouseInfo entity)
         {
             string sqlstr = "INSERT INTO Need" +
-                "(Type ,User_ID,Area_ID ,Ht_ID ,IsAgency ,Addr ,Square ,Price ,FYHX ,ZXQK ,Other ,LinkMan ,Tel1 ,Tel2 ,Email ,Expire ,IpAddr) VALUES ('" +
-                entity.Type + "','" +
-                entity.UserID + "','" +
-                entity.AreaID + "','" +
-                entity.HtID + "','" +
-                entity.IsAgency + "','" +
-                entity.Addr + "','" +
-                entity.Square + "','" +
-                entity.Price + "','" +
-                entity.FYHX + "','" +
-                entity.ZXQK + "','" +
-                entity.Other + "','" +
-                entity.LinkMan + "','" +
-                entity.Tel1 + "','" +
-                entity.Tel2 + "','" +
-                entity.Email + "','" +
-                entity.Expire + "','" +
-                entity.IpAddr + "')";
+                "(Type ,User_ID,Area_ID ,Ht_ID ,IsAgency ,Addr ,Square ,Price ,FYHX ,ZXQK ,Other ,LinkMan ,Tel1 ,Tel2 ,Email ,Expire ,IpAddr) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
             try
             {
-                return myDb.ExecuteNonQuery(sqlstr);
+                return myDb.ExecuteNonQuery(sqlstr,
+                    entity.Type, entity.UserID, entity.AreaID, entity.HtID, entity.IsAgency, entity.Addr, entity.Square, entity.Price,
+                    entity.FYHX, entity.ZXQK, entity.Other, entity.LinkMan, entity.Tel1, entity.Tel2, entity.Email, entity.Expire, entity.IpAddr);
             }
             catch (Exception)
             {
@@ -47,25 +32,13 @@ namespace core
 
         public static int Update(HouseInfo entity)
         {
-            string sqlstr = "UPDATE Need SET Type='" + entity.Type +
-                "', Area_ID='" + entity.AreaID +
-                "', Ht_ID='" + entity.HtID +
-                "', IsAgency='" + entity.IsAgency +
-                "', [Addr]='" + entity.Addr +
-                "', Square='" + entity.Square +
-                "', Price='" + entity.Price +
-                "', FYHX='" + entity.FYHX +
-                "', ZXQK='" + entity.ZXQK +
-                "', [Other]='" + entity.Other +
-                "', LinkMan='" + entity.LinkMan +
-                "', Tel1='" + entity.Tel1 +
-                "', Tel2='" + entity.Tel2 +
-                "', Email='" + entity.Email +
-                "', Expire='" + entity.Expire +
-                "' WHERE ID =" + entity.ID;
+            string sqlstr = "UPDATE Need SET Type=?, Area_ID=?, Ht_ID=?, IsAgency=?, [Addr]=?, Square=?, Price=?, FYHX=?, ZXQK=?, [Other]=?" +
+                ", LinkMan=?, Tel1=?, Tel2=?, Email=?, Expire=? WHERE ID =?";
             try
             {
-                return myDb.ExecuteNonQuery(sqlstr);
+                return myDb.ExecuteNonQuery(sqlstr,
+                    entity.Type, entity.AreaID, entity.HtID, entity.IsAgency, entity.Addr, entity.Square, entity.Price, entity.FYHX,
+                    entity.ZXQK, entity.Other, entity.LinkMan, entity.Tel1, entity.Tel2, entity.Email, entity.Expire, entity.ID);
             }
             catch (Exception)
             {

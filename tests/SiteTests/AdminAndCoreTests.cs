@@ -46,9 +46,9 @@ public class AdminAndCoreTests
     [Fact]
     public void RentalRoundTripThroughRentSellAndSell()
     {
-        Assert.Equal("1", Call("rentSell.Add&type=1&user=7&area=1&addr=" + Escape("新街口1号") + "&price=2000&linkman=" + Escape("甲")));
+        Assert.Equal("1", Call("rentSell.Add&type=1&user=7&area=1&addr=" + Escape("新街口1号") + "&price=2000&linkman=" + Escape("O'Hara")));
         string id = site.Sql("SELECT ID FROM RentSell WHERE Addr='新街口1号'");
-        Assert.Equal("新街口1号|2000|1|甲", Call("sell.GetHouseDetail&id=" + id + "&user=7"));
+        Assert.Equal("新街口1号|2000|1|O'Hara", Call("sell.GetHouseDetail&id=" + id + "&user=7"));
         Assert.Equal("null", Call("sell.GetHouseDetail&id=" + id + "&user=8"));
 
         Assert.Equal("1", Call("sell.Update&id=" + id + "&type=1&user=7&area=2&addr=" + Escape("新街口2号") + "&price=2100&linkman=" + Escape("O'Neil")));
@@ -62,17 +62,17 @@ public class AdminAndCoreTests
     [Fact]
     public void RequestAndFlatShareRoundTrips()
     {
-        Assert.Equal("1", Call("need.Add&type=2&user=7&area=1&addr=" + Escape("求购一套") + "&price=90&linkman=" + Escape("乙")));
+        Assert.Equal("1", Call("need.Add&type=2&user=7&area=1&addr=" + Escape("求购一套") + "&price=90&linkman=" + Escape("D'Souza")));
         string need = site.Sql("SELECT ID FROM Need WHERE Addr='求购一套'");
-        Assert.Equal("求购一套|90|1|乙", Call("need.GetNeedDetail&id=" + need + "&user=7"));
-        Assert.Equal("1", Call("need.Update&id=" + need + "&type=2&user=7&area=3&addr=" + Escape("求购两套") + "&price=95&linkman=" + Escape("乙")));
-        Assert.Equal("求购两套|95|3|乙", Call("need.GetNeedDetail&id=" + need + "&user=7"));
+        Assert.Equal("求购一套|90|1|D'Souza", Call("need.GetNeedDetail&id=" + need + "&user=7"));
+        Assert.Equal("1", Call("need.Update&id=" + need + "&type=2&user=7&area=3&addr=" + Escape("求购'两套") + "&price=95&linkman=" + Escape("乙")));
+        Assert.Equal("求购'两套|95|3|乙", Call("need.GetNeedDetail&id=" + need + "&user=7"));
 
         int share = site.Insert("INSERT INTO Hezu(Type,User_ID,Area_ID,Ht_ID,IsAgency,Addr,Square,Price,floor1,floor2,Expire,LinkMan) VALUES (0,7,1,1,0,'合租一间',15,600,1,5,30,'丙')");
         Assert.Equal("合租一间|600|1|丙", Call("Hezu.GetHouseDetail&id=" + share + "&user=7"));
         Assert.Equal("0", Call("Hezu.Update&id=" + share + "&type=1&user=8&area=4&addr=" + Escape("别人改的") + "&price=1&linkman=x"));
-        Assert.Equal("1", Call("Hezu.Update&id=" + share + "&type=1&user=7&area=4&addr=" + Escape("合租两间") + "&price=650&linkman=" + Escape("丙")));
-        Assert.Equal("合租两间|650|4|丙", Call("Hezu.GetHouseDetail&id=" + share + "&user=7"));
+        Assert.Equal("1", Call("Hezu.Update&id=" + share + "&type=1&user=7&area=4&addr=" + Escape("合租两间") + "&price=650&linkman=" + Escape("O'Neil")));
+        Assert.Equal("合租两间|650|4|O'Neil", Call("Hezu.GetHouseDetail&id=" + share + "&user=7"));
     }
 
     [Fact]

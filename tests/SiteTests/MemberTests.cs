@@ -42,8 +42,8 @@ public class MemberTests
     public void RegisterNeedsTheTermsStoresTheMemberAndRefusesATakenName()
     {
         var browser = site.Browser();
-        string[] fields = { "txtUserName", "xiaoming", "txtPassword", "abc", "txtPassword2", "abc", "txtQuestion", "q", "txtAnswer", "a",
-            "txtName", "小明", "radSex", "2", "txtTel1", "010-1", "txtTel2", "", "txtEmail", "x@example.com", "btnSubmit", "注册" };
+        string[] fields = { "txtUserName", "xiaoming", "txtPassword", "a'bc", "txtPassword2", "a'bc", "txtQuestion", "q", "txtAnswer", "a",
+            "txtName", "O'Neil", "radSex", "2", "txtTel1", "010-1", "txtTel2", "", "txtEmail", "x@example.com", "btnSubmit", "注册" };
 
         Page unticked = browser.Post("Register.aspx", browser.Get("Register.aspx"), fields);
         Assert.Contains("必须接受我们的服务条款", unticked.Body);
@@ -51,7 +51,8 @@ public class MemberTests
 
         Page registered = browser.Post("Register.aspx", unticked, Ticked(fields));
         Assert.Equal("/sysop/index.aspx", registered.Location);
-        Assert.Equal("abc|小明|2|1|0", site.Sql("SELECT UserPass,Name,Sex,State,LoginNum FROM Users WHERE UserName='xiaoming'"));
+        Assert.Equal("a'bc|O'Neil|2|1|0", site.Sql("SELECT UserPass,Name,Sex,State,LoginNum FROM Users WHERE UserName='xiaoming'"));
+        Assert.Equal("/sysop/index.aspx", LogIn(site.Browser(), "xiaoming", "a'bc").Location);
 
         Page again = browser.Post("Register.aspx", browser.Get("Register.aspx"), Ticked(fields));
         Assert.Contains("该用户名已经存在", again.Body);
@@ -172,7 +173,7 @@ public class MemberTests
         Assert.Contains("value=\"zhou昵称\"", form.Body);
         string[] fields = { "RadioButtonList1", "1", "dropArea", "2", "dropHouseType", "0", "dropIsAgency", "0", "Addr", "合租新房",
             "dropDirection", "南", "Floor1", "3", "Floor2", "6", "Square", "20", "Price", "九百", "dropFYHX", "单间", "dropZXQK", "精装修",
-            "chkJCSS", "水", "chkPTSS", "宽带", "JTQK", "地铁", "Other", "", "LinkMan", "周先生", "Tel1", "139", "Tel2", "", "Email", "",
+            "chkJCSS", "水", "chkPTSS", "宽带", "JTQK", "地铁", "Other", "", "LinkMan", "D'Arcy", "Tel1", "139", "Tel2", "", "Email", "",
             "dropExpire", "30", "btnSubmit", "发布" };
 
         Assert.Contains("为了便于管理,价格和面积请填写整数!", browser.Post("sysop/addHezu.aspx", form, fields).Body);
@@ -180,7 +181,7 @@ public class MemberTests
 
         fields[19] = "900";
         Assert.Equal("/sysop/index.aspx", browser.Post("sysop/addHezu.aspx", form, fields).Location);
-        Assert.Equal(id + "|1|2|900|3|6|水|宽带|30", site.Sql("SELECT User_ID,Type,Area_ID,Price,floor1,floor2,JCSS,PTSS,Expire FROM Hezu WHERE Addr='合租新房'"));
+        Assert.Equal(id + "|1|2|900|3|6|水|宽带|30|D'Arcy", site.Sql("SELECT User_ID,Type,Area_ID,Price,floor1,floor2,JCSS,PTSS,Expire,LinkMan FROM Hezu WHERE Addr='合租新房'"));
         Assert.Contains("合租新房", browser.Get("sysop/myhezu.aspx").Body);
         Assert.Contains("合租新房", browser.Get("Hezulist.aspx").Body);
     }

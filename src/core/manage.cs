@@ -48,7 +48,7 @@ namespace core
         public static DataRow useLogin(string UserName, string UserPass)
         {
             string strSql = "SELECT User_ID,UserName ,UserPass ,Name ,Sex ,Tel1 ,Tel2 ,Email,LoginNum FROM [Users] WHERE UserName = ? AND UserPass = ? AND State = 1";
-            DataTable dt = QueryByNameAndPass(strSql, UserName, UserPass);
+            DataTable dt = QueryByNameAndPass(strSql, UserName, userinfo.HashPass(UserName, UserPass));
             if( dt.Rows.Count == 0 )
                 return null;
             DataRow dr = dt.Rows[0];
@@ -66,7 +66,7 @@ namespace core
 
             try
             {
-                DataTable dt = QueryByNameAndPass(sql, UserName, Password);
+                DataTable dt = QueryByNameAndPass(sql, UserName, userinfo.HashPass(UserName, Password));
                 if (dt.Rows.Count > 0)
                     return dt.Rows[0][0].ToString();
                 else

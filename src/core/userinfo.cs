@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace core
 {
@@ -9,7 +11,7 @@ namespace core
         {
             string SQL = "SELECT UserName FROM Users WHERE UserName='" + SqlText(entity.UserName) + "'";
             if (myDb.ExecuteDataRow(SQL) != null) return -1;
-            SQL = "INSERT INTO Users(UserName ,UserPass ,Question ,Answer ,Name ,Sex ,Tel1 ,Tel2 ,Email) VALUES ('" + SqlText(entity.UserName) + "','" + SqlText(entity.UserPass) + "','" + SqlText(entity.Question) + "','" + SqlText(entity.Answer) + "','" + SqlText(entity.Name) + "','" + entity.Sex + "','" + SqlText(entity.Tel1) + "','" + SqlText(entity.Tel2) + "','" + SqlText(entity.Email) + "')";
+            SQL = "INSERT INTO Users(UserName ,UserPass ,Question ,Answer ,Name ,Sex ,Tel1 ,Tel2 ,Email) VALUES ('" + SqlText(entity.UserName) + "','" + HashPass(entity.UserName, entity.UserPass) + "','" + SqlText(entity.Question) + "','" + SqlText(entity.Answer) + "','" + SqlText(entity.Name) + "','" + entity.Sex + "','" + SqlText(entity.Tel1) + "','" + SqlText(entity.Tel2) + "','" + SqlText(entity.Email) + "')";
             return myDb.ExecuteNonQuery(SQL);
         }
         /// <summary>
@@ -40,6 +42,13 @@ namespace core
             else
                 SQL = "UPDATE Users SET Question = '" + SqlText(entity.Question) + "' ,Answer = '" + SqlText(entity.Answer) + "',Name = '" + SqlText(entity.Name) + "',Sex = " + entity.Sex + " ,Tel1 = '" + SqlText(entity.Tel1) + "',Tel2 = '" + SqlText(entity.Tel2) + "' ,Email = '" + SqlText(entity.Email) + "' WHERE User_ID = " + entity.UserId + "";
             return myDb.ExecuteNonQuery(SQL);
+        }
+
+        //密码不存明文:以用户名为盐做PBKDF2散列,登录时同样算出再比较
+        public static string HashPass(string userName, string pass)
+        {
+            using (Rfc2898DeriveBytes hash = new Rfc2898DeriveBytes(pass ?? "", Encoding.UTF8.GetBytes("UserPass:" + userName), 10000))
+                return Convert.ToBase64String(hash.GetBytes(20));
         }
 
         private static string SqlText(string value)

@@ -78,7 +78,7 @@ public class AdminAndCoreTests
     [Fact]
     public void ManageLoginAndListsOfAreasAndHouseTypes()
     {
-        int id = site.Insert("INSERT INTO Users(UserName,UserPass,Name,Sex) VALUES ('li','pw','李',1)");
+        int id = site.Insert("INSERT INTO Users(UserName,UserPass,Name,Sex) VALUES ('li','" + Site.PassHash("li", "pw") + "','李',1)");
         Assert.Equal(id.ToString(), Call("manage.Login&name=li&pass=pw"));
         Assert.Equal("用户名或则密码错误！", Call("manage.Login&name=li&pass=bad"));
 

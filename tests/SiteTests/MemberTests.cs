@@ -16,7 +16,7 @@ public class MemberTests
 
     private int AddMember(string name)
     {
-        return site.Insert("INSERT INTO Users(UserName,UserPass,Question,Answer,Name,Sex,Tel1,Tel2,Email) VALUES ('" + name + "','pw','问','答','" + name + "昵称',1,'13900000000','','" + name + "@example.com')");
+        return site.Insert("INSERT INTO Users(UserName,UserPass,Question,Answer,Name,Sex,Tel1,Tel2,Email) VALUES ('" + name + "','" + Site.PassHash(name, "pw") + "','问','答','" + name + "昵称',1,'13900000000','','" + name + "@example.com')");
     }
 
     private void AddListing(string table, int userId, int type, string addr)
@@ -51,7 +51,7 @@ public class MemberTests
 
         Page registered = browser.Post("Register.aspx", unticked, Ticked(fields));
         Assert.Equal("/sysop/index.aspx", registered.Location);
-        Assert.Equal("a'bc|O'Neil|2|1|0", site.Sql("SELECT UserPass,Name,Sex,State,LoginNum FROM Users WHERE UserName='xiaoming'"));
+        Assert.Equal(Site.PassHash("xiaoming", "a'bc") + "|O'Neil|2|1|0", site.Sql("SELECT UserPass,Name,Sex,State,LoginNum FROM Users WHERE UserName='xiaoming'"));
         Assert.Equal("/sysop/index.aspx", LogIn(site.Browser(), "xiaoming", "a'bc").Location);
 
         Page again = browser.Post("Register.aspx", browser.Get("Register.aspx"), Ticked(fields));

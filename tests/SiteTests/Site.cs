@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -69,6 +70,12 @@ public sealed class Site : IDisposable
     public string Sql(string sql)
     {
         return Run("sqlite3", "\"" + Db + "\"", Dir, sql).Trim();
+    }
+
+    // A member's password as the site stores it: PBKDF2 over the password, salted with the user name.
+    public static string PassHash(string userName, string pass)
+    {
+        return Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(pass, Encoding.UTF8.GetBytes("UserPass:" + userName), 10000, HashAlgorithmName.SHA1, 20));
     }
 
     // Inserts a row and returns its ID.

@@ -28,6 +28,11 @@ namespace core
             else
                 return "Hezu.aspx?ID=" + ID;
         }
+        //是否为本站的地址(以/开头,不以//或/\开头),登录后只跳回这样的地址
+        public static bool IsLocalUrl(string url)
+        {
+            return url != null && url.StartsWith("/") && !url.StartsWith("//") && !url.StartsWith("/\\");
+        }
         //获取我的家园URL
         public static string GetMylayUrl(int myID)
         {

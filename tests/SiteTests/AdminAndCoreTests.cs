@@ -33,7 +33,8 @@ public class AdminAndCoreTests
         Assert.Contains("用户", wrong.Body);
         Assert.Null(browser.Cookie("JalrirexZjAdmin"));
 
-        Page right = browser.Post("root/login.aspx", browser.Get("root/login.aspx"), "tbUsername", "boss", "tbPassword", "secret", "btnLogon.x", "1", "btnLogon.y", "1");
+        Page right = browser.Post("root/login.aspx?ReturnURL=http://example.com/", browser.Get("root/login.aspx?ReturnURL=http://example.com/"),
+            "tbUsername", "boss", "tbPassword", "secret", "btnLogon.x", "1", "btnLogon.y", "1");
         Assert.Equal("/root/Index.aspx", right.Location);
         Page index = browser.Get("root/Index.aspx");
         Assert.Equal(HttpStatusCode.OK, index.Status);

@@ -117,6 +117,7 @@ public class MemberTests
         Assert.Contains("登录失败，请重试！", LogIn(browser, "zhao", "bad").Body);
         Assert.Equal("/sysop/myhouse.aspx", LogIn(browser, "zhao", "pw", "?ReturnUrl=/sysop/myhouse.aspx").Location);
         Assert.Equal("/sysop/index.aspx", LogIn(site.Browser(), "zhao").Location);
+        Assert.Equal("/sysop/index.aspx", LogIn(site.Browser(), "zhao", "pw", "?ReturnUrl=http://example.com/").Location);
     }
 
     [Fact]

@@ -66,7 +66,7 @@ namespace telbevex.root
                 Response.Cookies["JalrirexZjAdmin"]["Sign"] = core.check.Sign(username, drAdmin["Admin_Name"].ToString(), drAdmin["Admin_Level"].ToString(), drAdmin["Admin_RightValue"].ToString());
                 Response.Cookies["JalrirexZjAdmin"].Expires = DateTime.MinValue;
                 returnURL = Request.QueryString["ReturnURL"];
-                if (returnURL == null || returnURL == "")
+                if (!core.Url.IsLocalUrl(returnURL))
                     Response.Redirect("Index.aspx", false);
                 else
                     Response.Redirect(returnURL, true);

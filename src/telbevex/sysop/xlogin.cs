@@ -50,7 +50,7 @@ namespace telbevex.sysop
                 };
                 utility.SetLoginInfo(objUser);
                 this.returnURL = base.Request.QueryString["ReturnURL"];
-                if ((this.returnURL != null) && (this.returnURL != ""))
+                if (core.Url.IsLocalUrl(this.returnURL))
                 {
                     base.Response.Redirect(this.returnURL);
                 }

@@ -98,18 +98,20 @@ namespace core
                 openConnection();
                 comm.CommandText = OleDbstr;
 		        comm.CommandType = CommandType.Text;
-                myReader= comm.ExecuteReader();
+                myReader= comm.ExecuteReader(CommandBehavior.CloseConnection);
             }
-            catch
+            catch(Exception e1)
             {
                 try
                 {
-                    myReader.Close();
-                    closeConnection();
+                    if (myReader != null)
+                        myReader.Close();
                 }
                 catch
                 {
                 }
+                closeConnection();
+                throw new Exception(e1.Message);
             }
             return myReader;
         }

@@ -141,7 +141,7 @@ namespace core
 
 		/// <summary>	
 		///执行特殊要求的SQL语句(具体情况不同，可视情况而定），
-		///使用事务，有错则回滚并关闭连接
+		///使用事务，有错则回滚、关闭连接并抛出异常
 		/// </summary>
 		public static void ExecuteSqlWithTransaction(string sqlstr)
 		{
@@ -157,9 +157,10 @@ namespace core
 				comm.ExecuteNonQuery();
 				objTransaction.Commit();
 			}
-			catch
+			catch(Exception ex)
 			{
 				objTransaction.Rollback();
+				throw new Exception(ex.Message);
 			}
 			finally
 			{
@@ -181,15 +182,16 @@ namespace core
 			    dr=comm.ExecuteReader( CommandBehavior.CloseConnection );
 
 			}
-			catch
+			catch(Exception ex)
 			{
 				try 
 				{                 
-				    dr.Close();
-				    closeConnection();
-
+				    if (dr != null)
+				        dr.Close();
 				}
 				catch{}
+				closeConnection();
+				throw new Exception(ex.Message);
 			}
 			return dr;
 		}
@@ -206,7 +208,7 @@ namespace core
 				comm.CommandType=CommandType.Text;
 				dr=comm.ExecuteReader(System.Data.CommandBehavior.CloseConnection );
 			}
-			catch
+			catch(Exception ex)
 			{
 				try 
 				{
@@ -219,6 +221,7 @@ namespace core
 				{
 					closeConnection();
 				}
+				throw new Exception(ex.Message);
 			}
 		}
 

@@ -94,7 +94,7 @@ public class AdminAndCoreTests
         string select = Escape("SELECT Area_Name FROM Area WHERE Area_ID >= 100 ORDER BY Area_ID");
 
         Call("myDb.ExecuteSqlWithTransaction&sql=" + Escape("INSERT INTO Area(Area_ID,Area_Name,Area_OrderID) VALUES (100,'丰台区',100)"));
-        Assert.Equal("", Call("myDb.ExecuteSqlWithTransaction&sql=" + Escape("INSERT INTO Area(Area_ID,Area_Name,Area_OrderID) VALUES (101,'石景山区',101),(100,'重复',102)")));
+        Assert.Contains("UNIQUE constraint failed", Call("myDb.ExecuteSqlWithTransaction&sql=" + Escape("INSERT INTO Area(Area_ID,Area_Name,Area_OrderID) VALUES (101,'石景山区',101),(100,'重复',102)")));
         Call("myDb.ExecuteSql&sql=" + Escape("INSERT INTO Area(Area_ID,Area_Name,Area_OrderID) VALUES (102,'通州区',103)"));
 
         Assert.Equal("丰台区|通州区", site.Sql("SELECT group_concat(Area_Name,'|') FROM Area WHERE Area_ID >= 100"));
@@ -103,6 +103,9 @@ public class AdminAndCoreTests
         Assert.Equal("丰台区;通州区;", Call("myDb.DataView&sql=" + select));
         Assert.Equal("丰台区;通州区;", Call("myDb.DataReader&sql=" + select));
         Assert.Equal("丰台区;通州区;", Call("myDb.DataReader.ref&sql=" + select));
+        Assert.Contains("no such table: Areas", Call("myDb.DataReader&sql=" + Escape("SELECT Area_Name FROM Areas")));
+        Assert.Contains("no such table: Areas", Call("myDb.DataReader.ref&sql=" + Escape("SELECT Area_Name FROM Areas")));
+        Assert.Equal("丰台区;通州区;", Call("myDb.DataReader&sql=" + select));
         site.Sql("DELETE FROM Area WHERE Area_ID >= 100");
     }
 }

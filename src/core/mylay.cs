@@ -28,8 +28,9 @@ namespace core
                     reader.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
 
             string sqlstr = "SELECT ID, Type ,User_ID ,Area_ID ,Ht_ID ,IsAgency ,Addr ,Square ,Price,LinkMan, FYHX ,ZXQK,AddTime FROM RentSell where User_ID = " + ID;
@@ -40,28 +41,35 @@ namespace core
             int number = 0;
             int i = 0;
             int j = 0;
-            while (dr.Read())
+            //出错时也关闭读取器和连接
+            try
             {
-                number = j % 3;
-                switch (number)
+                while (dr.Read())
                 {
-                    case 0:
-                        html[0] = html[0] + header + dr["FYHX"] + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + dr["Addr"].ToString() + "</a>" + footer;
-                        j++;
-                        break;
+                    number = j % 3;
+                    switch (number)
+                    {
+                        case 0:
+                            html[0] = html[0] + header + HttpUtility.HtmlEncode(dr["FYHX"].ToString()) + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + HttpUtility.HtmlEncode(dr["Addr"].ToString()) + "</a>" + footer;
+                            j++;
+                            break;
 
-                    case 1:
-                        html[1] = html[1] + header + dr["FYHX"] + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + dr["Addr"].ToString() + "</a>" + footer;
-                        j++;
-                        break;
+                        case 1:
+                            html[1] = html[1] + header + HttpUtility.HtmlEncode(dr["FYHX"].ToString()) + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + HttpUtility.HtmlEncode(dr["Addr"].ToString()) + "</a>" + footer;
+                            j++;
+                            break;
 
-                    case 2:
-                        html[2] = html[2] + header + dr["FYHX"] + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + dr["Addr"].ToString() + "</a>" + footer;
-                        j++;
-                        break;
+                        case 2:
+                            html[2] = html[2] + header + HttpUtility.HtmlEncode(dr["FYHX"].ToString()) + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + HttpUtility.HtmlEncode(dr["Addr"].ToString()) + "</a>" + footer;
+                            j++;
+                            break;
+                    }
                 }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             for (i = 0; i < 3; i++)
                 strb.Replace("$htmlformat[" + i + "]", html[i]);
             try
@@ -73,8 +81,9 @@ namespace core
                     fa.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
         }
     }

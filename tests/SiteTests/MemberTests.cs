@@ -228,7 +228,7 @@ public class MemberTests
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         int id = AddMember("chen");
         int other = AddMember("chu");
-        AddListing("RentSell", id, 1, "陈家小屋");
+        AddListing("RentSell", id, 1, "陈家<b>小屋</b>");
         AddListing("RentSell", other, 1, "褚家大院");
         var browser = Member("chen");
 
@@ -237,7 +237,7 @@ public class MemberTests
         Assert.Equal("/mylay/index" + id + ".htm", built.Location);
         Assert.Equal(HttpStatusCode.OK, browser.Get("mylay/index" + id + ".htm").Status);
         string mine = File.ReadAllText(Path.Combine(site.Dir, "mylay", "index" + id + ".htm"), Encoding.GetEncoding("GB2312"));
-        Assert.Contains("陈家小屋</a>", mine);
+        Assert.Contains("陈家&lt;b&gt;小屋&lt;/b&gt;</a>", mine);
         Assert.DoesNotContain("褚家大院", mine);
         Assert.DoesNotContain("$htmlformat", mine);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 namespace core
@@ -55,9 +56,10 @@ namespace core
 			{
 				return ""; 
 			}
-			//单引号由存库的SQL转义,这里再转义就存成了两个
-			return theString.Replace("<script>","《script》").Replace("<SCRIPT","《script").Replace("<script","《script")
-														.Replace("</script>","《/script》").Replace("</SCRIPT>","《/script》") ; 
+			//单引号由存库的SQL转义,这里不再替换(否则存成两个);
+			//<script>等以及任何大小写的标签开头(<字母、</、<!、<?)都换成全角,用户文字里就不会有HTML元素和属性
+			return Regex.Replace(theString.Replace("<script>","《script》").Replace("<SCRIPT","《script").Replace("<script","《script")
+														.Replace("</script>","《/script》").Replace("</SCRIPT>","《/script》"), "<(?=[A-Za-z/!?])", "《"); 
 		}
 	}
 }

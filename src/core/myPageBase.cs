@@ -31,7 +31,8 @@ namespace core
                     string CurrentPath = Request.Url.ToString();
                     try
                     {
-                        int indexStar = CurrentPath.IndexOf("/", 7);
+                        //从"http://"或"https://"之后找路径开头的/
+                        int indexStar = CurrentPath.IndexOf("/", 8);
                         string returnPath = "?ReturnUrl=" + CurrentPath.Substring(indexStar);
                         Response.Redirect(loginUrl + returnPath, false);
                     }

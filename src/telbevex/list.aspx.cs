@@ -42,8 +42,8 @@ namespace telbevex{
 			pds.DataSource=dtb.DefaultView;
 			pds.AllowPaging=true;
 			pds.PageSize=(int)pageSize;
-			if(Request.QueryString["Page"]!=null)
-				pageNumber=Convert.ToInt32(Request.QueryString["Page"]);
+			if(core.Url.IsInt(Request.QueryString["Page"]))
+				pageNumber=Math.Max(1,Convert.ToInt32(Request.QueryString["Page"]));
 			else
 				pageNumber=1;
 			// Page numbers in the query count from 1, but PagedDataSource indexes from 0.

@@ -43,8 +43,8 @@ namespace telbevex.sysop
                 objPds.AllowPaging = true;
                 objPds.PageSize = PageSize;
 
-                if (Request.QueryString["Page"] != null)
-                    CurrentPage = Convert.ToInt32(Request.QueryString["Page"]);
+                if (core.Url.IsInt(Request.QueryString["Page"]))
+                    CurrentPage = Math.Max(1, Convert.ToInt32(Request.QueryString["Page"]));
                 else
                     CurrentPage = 1;
                 objPds.CurrentPageIndex = CurrentPage - 1;

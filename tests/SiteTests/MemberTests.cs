@@ -128,6 +128,7 @@ public class MemberTests
         var handMade = site.Browser();
         handMade.Cookies.Add(new System.Uri(site.BaseUrl), new Cookie("User", "UserId=" + other + "&UserName=lv"));
         Assert.Equal("/sysop/xlogin.aspx?ReturnUrl=/sysop/index.aspx", handMade.Get("sysop/index.aspx").Location);
+        Assert.Equal("/sysop/xlogin.aspx?ReturnUrl=/sysop/UpdateUserInfo.aspx", handMade.Get("sysop/UpdateUserInfo.aspx").Location);
 
         var browser = Member("he");
         Page profile = browser.Get("sysop/UpdateUserInfo.aspx");

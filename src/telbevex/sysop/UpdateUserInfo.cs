@@ -8,7 +8,7 @@ namespace telbevex.sysop
     using System.Web.UI.WebControls;
     using core;
 
-    public class UpdateUserInfo : Page
+    public class UpdateUserInfo : myPageBase
     {
         protected Label lblMsg;
         protected Label lblUserName;

@@ -29,12 +29,12 @@ public class HomeTests
     }
 
     [Fact]
-    public void HomePageAnswersVisitorsWhoComeAtTheSameTime()
+    public async Task HomePageAnswersVisitorsWhoComeAtTheSameTime()
     {
         site.Reset();
         site.Insert("INSERT INTO RentSell(Type,User_ID,Area_ID,Ht_ID,IsAgency,Addr,Square,Price,Expire) VALUES (1,1,1,2,0,'同时路3号',60,3000,30)");
 
-        Page[] pages = Task.WhenAll(Enumerable.Range(0, 40).Select(i => Task.Run(() => site.Browser().Get("dex.aspx")))).Result;
+        Page[] pages = await Task.WhenAll(Enumerable.Range(0, 40).Select(i => Task.Run(() => site.Browser().Get("dex.aspx"))));
 
         Assert.All(pages, page => Assert.Equal(HttpStatusCode.OK, page.Status));
         Assert.All(pages, page => Assert.Contains("同时路3号", page.Body));

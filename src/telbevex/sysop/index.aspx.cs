@@ -39,17 +39,11 @@ namespace telbevex.sysop
                 string sql4 = "SELECT COUNT(*) FROM Need WHERE Type = 2 AND User_ID = " + id + "";
                 string sql5 = "SELECT COUNT(*) FROM Hezu WHERE User_ID = " + id + "";
 
-                string countsell = myDb.ExecuteScalar(sql1).ToString();
-                string countrent = myDb.ExecuteScalar(sql2).ToString();
-                string countqz = myDb.ExecuteScalar(sql3).ToString();
-                string countzr = myDb.ExecuteScalar(sql4).ToString();
-                string countthtz = myDb.ExecuteScalar(sql5).ToString();
-
-                lblNum1.Text = countsell;
-                lblNum2.Text = countrent;
-                lblNum3.Text = countqz;
-                lblNum4.Text = countzr;
-                lblNum5.Text = countthtz;
+                lblNum1.Text = myDb.ExecuteScalar(sql1).ToString();
+                lblNum2.Text = myDb.ExecuteScalar(sql2).ToString();
+                lblNum3.Text = myDb.ExecuteScalar(sql3).ToString();
+                lblNum4.Text = myDb.ExecuteScalar(sql4).ToString();
+                lblNum5.Text = myDb.ExecuteScalar(sql5).ToString();
             }
         }
 

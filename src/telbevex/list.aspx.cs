@@ -41,7 +41,7 @@ namespace telbevex{
 			PagedDataSource pds=new PagedDataSource();
 			pds.DataSource=dtb.DefaultView;
 			pds.AllowPaging=true;
-			pds.PageSize=(int)pageSize;
+			pds.PageSize=pageSize;
 			if(core.Url.IsInt(Request.QueryString["Page"]))
 				pageNumber=Math.Max(1,Convert.ToInt32(Request.QueryString["Page"]));
 			else

@@ -18,10 +18,10 @@ namespace telbevex.uc
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			Repeater3.DataSource=core.sell.GetNeedList((byte)1,5);
+			Repeater3.DataSource=core.sell.GetNeedList(1,5);
 			Repeater3.DataBind();
 
-			Repeater4.DataSource=core.sell.GetNeedList((byte)2,5);
+			Repeater4.DataSource=core.sell.GetNeedList(2,5);
 			Repeater4.DataBind();
 			
 		}

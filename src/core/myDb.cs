@@ -77,8 +77,7 @@ namespace core
                 openConnection();
                 comm.CommandType = CommandType.Text;
                 comm.CommandText = cmdText;
-                int lngResult = comm.ExecuteNonQuery();
-                return lngResult;
+                return comm.ExecuteNonQuery();
             }
             catch(Exception ex)
             {

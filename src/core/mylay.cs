@@ -38,7 +38,6 @@ namespace core
             string header = "<table border=0 class='dragTable' cellspacing='0' width='169'><tr> <td  background='../images/lay_r1_c1.gif' height='29'></td> </tr>";
             header += "<tr><td height='30' background='../images/lay_r2_c1.gif'>出租信息</td></tr><tr> <td background='../images/lay_r3_c1.gif'>";
             string footer = "</td><tr> <tr> <td><img name='lay_r5_c1' src='../images/lay_r5_c1.gif' width='169' height='20' border='0' /></td></tr></table>";
-            int number = 0;
             int i = 0;
             int j = 0;
             //出错时也关闭读取器和连接
@@ -46,8 +45,7 @@ namespace core
             {
                 while (dr.Read())
                 {
-                    number = j % 3;
-                    switch (number)
+                    switch (j % 3)
                     {
                         case 0:
                             html[0] = html[0] + header + HttpUtility.HtmlEncode(dr["FYHX"].ToString()) + "<br>" + dr["Price"] + "<br><a href ='../house" + dr["ID"] + ".aspx'>" + HttpUtility.HtmlEncode(dr["Addr"].ToString()) + "</a>" + footer;

@@ -127,7 +127,6 @@ namespace telbevex
 									}
 									lblType.Text=strForm;
 
-									string isAgeney=dr["IsAgency"].ToString();
 									// Area_ID and Ht_ID must hold numbers; an empty value makes
 									// the conversion throw.
 									strArea=core.sell.GetAreaName(System.Convert.ToInt32(dr["Area_ID"].ToString()));

@@ -51,8 +51,6 @@ namespace telbevex
 			KeyWords=System.Configuration.ConfigurationSettings.AppSettings["Dex_KeyWords"];
 			Description=System.Configuration.ConfigurationSettings.AppSettings["Dex_Description"];
 
-			string isAgeney;
-
 			if (!this.Page.IsPostBack)
 			//如果当前页不是被提交执行，那么就执行进行如下操作
 			{
@@ -100,21 +98,18 @@ namespace telbevex
 									{
 										// Type "1" reads as 求租; any other value, empty included,
 										// reads as 求购.
-										string strForm="求租";
-										lblType.Text=strForm;
+										lblType.Text="求租";
 
 										strInfoType="求租";
 										strTS="ID号为"+strId+"的求租信息";
 									}
 									else
 									{
-										string strForm="求购";
-										lblType.Text=strForm;
+										lblType.Text="求购";
 										
 										strInfoType="求购";
 										strTS="ID号为"+strId+"的求购信息";
 									}
-									isAgeney=dr["IsAgency"].ToString();
 
 									WebTitle=Server.HtmlEncode(dr["Addr"].ToString())+System.Configuration.ConfigurationSettings.AppSettings["Dex_WebTitle"];
 

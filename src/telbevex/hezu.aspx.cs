@@ -117,7 +117,6 @@ namespace telbevex
 									lblType.Text=strForm;
 									WebTitle=Server.HtmlEncode(dr["Addr"].ToString())+System.Configuration.ConfigurationSettings.AppSettings["Dex_WebTitle"];
 
-									string isAgeney=dr["IsAgency"].ToString();
 									// Area_ID, Ht_ID and Expire must hold numbers; an empty value
 									// makes the conversion throw.
 									strArea = core.sell.GetAreaName(System.Convert.ToInt32(dr["Area_ID"].ToString()));	

@@ -75,8 +75,7 @@ namespace telbevex.root
             else
             {
                 
-                string ret = "用户"+drAdmin;
-                Response.Write(ret);
+                Response.Write("用户"+drAdmin);
             }
         }
     

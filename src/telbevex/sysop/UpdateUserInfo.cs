@@ -45,8 +45,7 @@ namespace telbevex.sysop
                 Tel2 = check.CheckStrInput(this.txtTel2.Value),
                 Email = check.CheckStrInput(this.txtEmail.Value)
             };
-            int num = userinfo.Update(userinfo);
-            if (num > 0)
+            if (userinfo.Update(userinfo) > 0)
             {
                 base.Response.Redirect("index.aspx", false);
             }
@@ -64,8 +63,7 @@ namespace telbevex.sysop
             if (!base.IsPostBack)
             {
                 this.lblUserName.Text = check.GetUserCookie("UserName");
-                string userCookie = check.GetUserCookie("UserId");
-                DataRow userInfoByID = userinfo.GetUserInfoByID(userCookie);
+                DataRow userInfoByID = userinfo.GetUserInfoByID(check.GetUserCookie("UserId"));
                 this.txtQuestion.Value = userInfoByID["Question"].ToString();
                 this.txtAnswer.Value = userInfoByID["Answer"].ToString();
                 this.txtName.Value = userInfoByID["Name"].ToString();

@@ -3,11 +3,11 @@ namespace core
 {
     public class Url
     {
-        private static bool isRegUser = true;//true为伪静态网址
+        private static bool isPseudoStatic = true;//true为伪静态网址
         //获取房屋指定详细页URL
         public static string GetHouseDetailUrl(int ID)
         {
-            if (isRegUser)
+            if (isPseudoStatic)
                 return "house" + ID + ".aspx";
             else
                 return "Detail.aspx?ID=" + ID;
@@ -15,7 +15,7 @@ namespace core
         //获取需租需购指定详细页URL
         public static string GetNeedDetailUrl(int ID)
         {
-            if (isRegUser)
+            if (isPseudoStatic)
                 return "need" + ID + ".aspx";
             else
                 return "Detailneed.aspx?ID=" + ID;
@@ -23,7 +23,7 @@ namespace core
         //获取合租指定详细页URL
         public static string GetHezuDetailUrl(int ID)
         {
-            if (isRegUser)
+            if (isPseudoStatic)
                 return "hezu" + ID + ".aspx";
             else
                 return "Hezu.aspx?ID=" + ID;

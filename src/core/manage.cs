@@ -45,7 +45,7 @@ namespace core
         }
 
         //用户登录
-        public static DataRow useLogin(string UserName, string UserPass)
+        public static DataRow userLogin(string UserName, string UserPass)
         {
             string strSql = "SELECT User_ID,UserName ,UserPass ,Name ,Sex ,Tel1 ,Tel2 ,Email,LoginNum FROM [Users] WHERE UserName = ? AND UserPass = ? AND State = 1";
             DataTable dt = QueryByNameAndPass(strSql, UserName, userinfo.HashPass(UserName, UserPass));

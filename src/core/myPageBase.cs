@@ -32,8 +32,8 @@ namespace core
                     try
                     {
                         //从"http://"或"https://"之后找路径开头的/
-                        int indexStar = CurrentPath.IndexOf("/", 8);
-                        string returnPath = "?ReturnUrl=" + CurrentPath.Substring(indexStar);
+                        int indexStart = CurrentPath.IndexOf("/", 8);
+                        string returnPath = "?ReturnUrl=" + CurrentPath.Substring(indexStart);
                         Response.Redirect(loginUrl + returnPath, false);
                     }
                     catch

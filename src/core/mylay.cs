@@ -72,11 +72,11 @@ namespace core
                 strb.Replace("$htmlformat[" + i + "]", html[i]);
             try
             {
-                using (StreamWriter fa = new StreamWriter(HttpContext.Current.Server.MapPath("~/mylay/index" + ID+".htm"), false, System.Text.Encoding.GetEncoding("GB2312")))
+                using (StreamWriter writer = new StreamWriter(HttpContext.Current.Server.MapPath("~/mylay/index" + ID+".htm"), false, System.Text.Encoding.GetEncoding("GB2312")))
                 {
-                    fa.WriteLine(strb);
-                    fa.Flush();
-                    fa.Close();
+                    writer.WriteLine(strb);
+                    writer.Flush();
+                    writer.Close();
                 }
             }
             catch (Exception ex)

@@ -67,13 +67,13 @@ namespace telbevex{
 				
 				// A positive result means success and -1 means the name is taken. Any other value
 				// is shown as a failure.
-				int a=core.userinfo.Add(newMember);
-				if(a > 0){
+				int result=core.userinfo.Add(newMember);
+				if(result > 0){
 					// Passing false keeps the request running instead of ending it with a
 					// ThreadAbortException.
 					Response.Redirect("sysop/index.aspx",false);//注册成功
 				}
-				else if(a==-1){
+				else if(result==-1){
 					lblMsg.Text="<div align='center'>该用户名已经存在，请更换一个用户名再试！</div>";
 				}
 				else{

@@ -35,7 +35,7 @@ namespace telbevex.sysop
 
         private void btnSubmit_ServerClick(object sender, EventArgs e)
         {
-            userinfo userinfo = new userinfo {
+            userinfo entity = new userinfo {
                 UserId = int.Parse(check.GetUserCookie("UserId")),
                 Question = check.CheckStrInput(this.txtQuestion.Value),
                 Answer = check.CheckStrInput(this.txtAnswer.Value),
@@ -45,7 +45,7 @@ namespace telbevex.sysop
                 Tel2 = check.CheckStrInput(this.txtTel2.Value),
                 Email = check.CheckStrInput(this.txtEmail.Value)
             };
-            if (userinfo.Update(userinfo) > 0)
+            if (userinfo.Update(entity) > 0)
             {
                 base.Response.Redirect("index.aspx", false);
             }
@@ -63,14 +63,14 @@ namespace telbevex.sysop
             if (!base.IsPostBack)
             {
                 this.lblUserName.Text = check.GetUserCookie("UserName");
-                DataRow userInfoByID = userinfo.GetUserInfoByID(check.GetUserCookie("UserId"));
-                this.txtQuestion.Value = userInfoByID["Question"].ToString();
-                this.txtAnswer.Value = userInfoByID["Answer"].ToString();
-                this.txtName.Value = userInfoByID["Name"].ToString();
-                this.txtTel1.Value = userInfoByID["Tel1"].ToString();
-                this.txtTel2.Value = userInfoByID["Tel2"].ToString();
-                this.txtEmail.Value = userInfoByID["Email"].ToString();
-                this.radSex.SelectedValue = userInfoByID["Sex"].ToString();
+                DataRow row = userinfo.GetUserInfoByID(check.GetUserCookie("UserId"));
+                this.txtQuestion.Value = row["Question"].ToString();
+                this.txtAnswer.Value = row["Answer"].ToString();
+                this.txtName.Value = row["Name"].ToString();
+                this.txtTel1.Value = row["Tel1"].ToString();
+                this.txtTel2.Value = row["Tel2"].ToString();
+                this.txtEmail.Value = row["Email"].ToString();
+                this.radSex.SelectedValue = row["Sex"].ToString();
             }
         }
     }

@@ -31,7 +31,7 @@ namespace telbevex.sysop
         {
             string username = this.tbUsername.Value.Trim();
             string password = this.tbPassword.Value.Trim();
-            DataRow row = manage.useLogin(username, password);
+            DataRow row = manage.userLogin(username, password);
             if (row == null)
             {
                 this.lblMsg.Text = "登录失败，请重试！";

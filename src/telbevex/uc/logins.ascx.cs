@@ -68,24 +68,24 @@ namespace telbevex.uc
 			// the check.
 			string passWord=txtPassword.Text.Trim();
 
-			DataRow dr= core.manage.useLogin(userName, passWord);
+			DataRow dr= core.manage.userLogin(userName, passWord);
 
 			if (dr!=null)
 			{
-				userinfo useInfo=new userinfo();
+				userinfo userInfo=new userinfo();
 
-				useInfo.UserId=System.Convert.ToInt32(dr["User_ID"]);
-				useInfo.UserName=userName;
-				useInfo.Name=dr["Name"].ToString();
-				useInfo.Sex=System.Convert.ToByte(dr["Sex"]);
-				useInfo.Tel1=dr["Tel1"].ToString();
-				useInfo.Tel2=dr["Tel2"].ToString();
-				useInfo.Email=dr["Email"].ToString();
+				userInfo.UserId=System.Convert.ToInt32(dr["User_ID"]);
+				userInfo.UserName=userName;
+				userInfo.Name=dr["Name"].ToString();
+				userInfo.Sex=System.Convert.ToByte(dr["Sex"]);
+				userInfo.Tel1=dr["Tel1"].ToString();
+				userInfo.Tel2=dr["Tel2"].ToString();
+				userInfo.Email=dr["Email"].ToString();
 				// The stored count includes this login: LoginNum 4 is saved as 5.
-				useInfo.LoginNum=System.Convert.ToInt32(dr["LoginNum"])+1;
+				userInfo.LoginNum=System.Convert.ToInt32(dr["LoginNum"])+1;
 				
 
-				core.utility.SetLoginInfo(useInfo);
+				core.utility.SetLoginInfo(userInfo);
 
 				panLogin.Visible=false;
 				panUserInfo.Visible=true;

@@ -13,7 +13,7 @@ using System.Configuration;
 namespace telbevex
 {
 	/// <summary>
-	/// default 的后台办理类
+	/// detailHezu 的后台办理类
 	/// </summary>
 	public class detailHezu : System.Web.UI.Page
 	{

@@ -13,7 +13,7 @@ using System.Configuration;
 namespace telbevex
 {
 	/// <summary>
-	/// default 的后台办理类
+	/// Hezu 的后台办理类
 	/// </summary>
 	public class Hezu : System.Web.UI.Page
 	{

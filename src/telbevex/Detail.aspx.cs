@@ -13,7 +13,7 @@ using System.Configuration;
 namespace telbevex
 {
 	/// <summary>
-	/// default 的后台办理类
+	/// detail 的后台办理类
 	/// </summary>
 	public class detail : System.Web.UI.Page
 	{

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace core
 {
-	// 6-1-7 UserInfo 用户的实体类
+	// UserInfo 用户的实体类
 	public class userinfo
     {
         public static int Add(userinfo entity)
